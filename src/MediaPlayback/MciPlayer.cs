@@ -1,0 +1,190 @@
+using System;
+using System.Text;
+using System.Runtime.InteropServices;
+
+namespace MediaPlayback
+{
+    /// <summary>
+    /// Shared player handed out by GetInstance. Settings are kept in fields so that Play can send
+    /// them again.
+    /// </summary>
+    internal class MciPlayer
+    {
+        /// <summary>
+        /// Text replies are written to returnValue, up to returnLength characters. Only GetStatus
+        /// reads one, and no caller checks the return code.
+        /// </summary>
+        [DllImport("winmm.dll", EntryPoint = "mciSendString")]
+        private static extern long MciSendString(string command, StringBuilder returnValue, int returnLength, IntPtr hwndCallback);
+
+        private bool isOpen;
+
+        private static MciPlayer instance;
+
+        private int volume;
+
+        private int speed;
+
+        private int pitch;
+
+        private int balance;
+
+        private int treble;
+
+        private string command;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void Close()
+        {
+            command = Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(92);
+
+            MciSendString(command, null, 0, IntPtr.Zero);
+            // isOpen follows calls to Open and Close, not whether the device accepted the command.
+            isOpen = false;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void Open(string e)
+        {
+            // The file path is inserted between two fixed command parts.
+            command = Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(126) + e + Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(142);
+
+            MciSendString(command, null, 0, IntPtr.Zero);
+            isOpen = true;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void SetTreble(int e)
+        {
+            MciSendString(Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(210) + e, null, 0, IntPtr.Zero);
+            // The value is stored after sending so that Play can apply it again.
+            treble = e;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int GetVolume()
+        {
+            return volume;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void SetVolume(int e)
+        {
+            MciSendString(Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(272) + e, null, 0, IntPtr.Zero);
+            volume = e;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int GetSpeed()
+        {
+            return speed;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void SetSpeed(int e)
+        {
+            MciSendString(Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(330) + e, null, 0, IntPtr.Zero);
+            speed = e;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public bool IsPlaying()
+        {
+            // The status text must equal the expected reply exactly, since == compares case and
+            // length.
+            return GetStatus() == Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(392);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void Play(bool e)
+        {
+            // Nothing plays until Open has been called.
+            if (!isOpen)
+            {
+                return;
+            }
+
+            command = Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(410);
+            if (e)
+            {
+                // When e is true, a suffix is added to the play command so it repeats.
+                command += Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(442);
+            }
+            MciSendString(command, null, 0, IntPtr.Zero);
+
+            // Each stored setting is sent after play starts. Fields start at zero, so any setting
+            // never set is sent as 0.
+            SetVolume(GetVolume());
+            SetPitch(GetPitch());
+            SetTreble(GetTreble());
+            SetBalance(GetBalance());
+            SetSpeed(GetSpeed());
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void PlayFile(string e)
+        {
+            // Closing first keeps only one file open in the shared player.
+            if (isOpen)
+            {
+                Close();
+            }
+
+            Open(e);
+            Play(false);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public string GetStatus()
+        {
+            // Status replies longer than this buffer are cut off.
+            int length = 128;
+            StringBuilder buffer = new StringBuilder(length);
+            MciSendString(Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(460), buffer, length, IntPtr.Zero);
+            return buffer.ToString();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int GetPitch()
+        {
+            return pitch;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void SetPitch(int e)
+        {
+            MciSendString(Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(506) + e, null, 0, IntPtr.Zero);
+            pitch = e;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int GetBalance()
+        {
+            return balance;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void SetBalance(int e)
+        {
+            MciSendString(Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(578) + e, null, 0, IntPtr.Zero);
+            balance = e;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int GetTreble()
+        {
+            return treble;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static MciPlayer GetInstance()
+        {
+            // The instance is created on the first call and reused afterwards.
+            if (instance == null)
+            {
+                instance = new MciPlayer();
+            }
+            return instance;
+        }
+    }
+}
