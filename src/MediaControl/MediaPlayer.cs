@@ -88,7 +88,7 @@ namespace MediaControl
         }
         public void SetPitch(int vol)
         {
-            MediaPlayer.mciSendString(Strings.LookupTable.GyvWTbyZTJ(506) + vol, null, 0, IntPtr.Zero);
+            MediaPlayer.mciSendString(Strings.LookupTable.Get(506) + vol, null, 0, IntPtr.Zero);
             this.playpitch = vol;
         }
         public int GetPitch()
@@ -107,12 +107,12 @@ namespace MediaControl
             {
                 return;
             }
-            this.mciCommand = Strings.LookupTable.GyvWTbyZTJ(410);
+            this.mciCommand = Strings.LookupTable.Get(410);
             // A true tPlaying adds a second looked-up piece to the command. PlayFile always passes
             // false.
             if (tPlaying == true)
             {
-                this.mciCommand += Strings.LookupTable.GyvWTbyZTJ(442);
+                this.mciCommand += Strings.LookupTable.Get(442);
             }
             MediaPlayer.mciSendString(this.mciCommand, null, 0, IntPtr.Zero);
             // Resending each stored value applies the saved settings to the file just opened.

@@ -275,22 +275,6 @@ namespace PageScanning
     {
         return Lib.Int2Text(number, (string)format);
     }
-    internal static void RunWithOptions(object drawer, int first, int second, int third, bool flag, int fourth)
-    {
-        ((Automation.ScreenDrawer)drawer).RunRound(first, second, third, flag, fourth);
-    }
-    internal static void StartProcessing(object drawer)
-    {
-        ((Automation.ScreenDrawer)drawer).DrawFinishSequence();
-    }
-    internal static void StopProcessing(object drawer)
-    {
-        ((Automation.ScreenDrawer)drawer).DrawTitleSequence();
-    }
-    internal static void ResetState(object drawer)
-    {
-        ((Automation.ScreenDrawer)drawer).DrawEndPrompt();
-    }
     internal static void DisposeObject(object disposable)
     {
         ((System.IDisposable)disposable).Dispose();
@@ -423,7 +407,7 @@ namespace PageScanning
     }
     internal static int CompareFlags(bool first, bool second)
     {
-        return mAOBqFcdsg8cYc5Liq.FlagComparer.xtufBDJ5p1(first, second);
+        return first.CompareTo(second);
     }
     internal static bool AreElementsNotEqual(object first, object second)
     {

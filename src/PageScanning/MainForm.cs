@@ -13,6 +13,173 @@ namespace PageScanning
 {
 	public partial class MainForm : Form, IBotController
 	{
+		internal partial struct PageEntry
+		{
+			public int Id;
+			public string Name;
+			public string Name2;
+			public int Progress;
+		}
+
+		internal List<PageEntry> entries = new List<PageEntry>();
+		internal Queue<QueueAction> actionQueue = new Queue<QueueAction>();
+		private HtmlDocument pageDocument;
+		private PostURLAction PostAction;
+		/// <summary>
+		/// True while a cycle is on: each page that loads then runs the cycle again.
+		/// </summary>
+		internal bool cycleRunning;
+		private DateTime nextCycle;
+		private Random random = new Random();
+
+		public MainForm()
+		{
+			this.InitializeComponent();
+		}
+
+		public string StatusText
+		{
+			get { return this.StatusLabel.Text; }
+			set { this.StatusLabel.Text = value; }
+		}
+
+		public void Enqueue(QueueAction action)
+		{
+			this.actionQueue.Enqueue(action);
+		}
+
+		public void AddLog(string text)
+		{
+			this.LogBox.AppendText(DateTime.Now.ToString("HH:mm:ss") + " " + text + Environment.NewLine);
+		}
+
+		public void LogError(string where, string message)
+		{
+			this.AddLog(where + ": " + message);
+		}
+
+		private void StartButton_Click(object sender, EventArgs e)
+		{
+			this.cycleRunning = true;
+			this.RunCycle();
+		}
+
+		private void Browser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+		{
+			if (this.cycleRunning)
+			{
+				this.RunCycle();
+			}
+		}
+
+		/// <summary>
+		/// Reloads the page; its DocumentCompleted starts the cycle.
+		/// </summary>
+		private void CycleTimer_Tick(object sender, EventArgs e)
+		{
+			this.CycleTimer.Stop();
+			this.cycleRunning = true;
+			this.Browser.Navigate(this.Browser.Url);
+		}
+
+		private void PlayFieldButton_Click(object sender, EventArgs e)
+		{
+			new PlayField().Show();
+		}
+
+		/// <summary>
+		/// Runs the handler of the queued action at the head of actionQueue on the page now shown,
+		/// or ProcessTargets when nothing is queued.
+		/// </summary>
+		private void RunCycle()
+		{
+			this.pageDocument = this.Browser.Document;
+			this.PostAction = this.actionQueue.Count == 0 ? PostURLAction.None : this.actionQueue.Peek().Action;
+			switch (this.PostAction)
+			{
+				case PostURLAction.Filter:
+					this.ProcessFilterAction();
+					break;
+				case PostURLAction.Candidate:
+					this.ClickBestCandidate();
+					break;
+				default:
+					this.ProcessTargets();
+					break;
+			}
+		}
+
+		private void PauseAndNotify()
+		{
+			this.cycleRunning = false;
+			// A balloon needs some text to show.
+			if (this.StatusText != "")
+			{
+				this.TrayIcon.ShowBalloonTip(5000, this.Text, this.StatusText, ToolTipIcon.Info);
+			}
+		}
+
+		/// <summary>
+		/// The next cycle starts after a random whole number of minutes from min to max.
+		/// </summary>
+		private void ScheduleRandomCycle(int min, int max)
+		{
+			int minutes = this.random.Next(min, max + 1);
+			this.nextCycle = DateTime.Now.AddMinutes(minutes);
+			this.CycleTimer.Stop();
+			this.CycleTimer.Interval = minutes * 60000;
+			this.CycleTimer.Start();
+		}
+
+		private string nextActionString()
+		{
+			if (!this.CycleTimer.Enabled)
+			{
+				return "No next cycle set";
+			}
+			return "Next cycle at " + this.nextCycle.ToString("HH:mm");
+		}
+
+		/// <summary>
+		/// The text between the first start and the next end; "" when either is missing.
+		/// </summary>
+		private string ExtractBetween(string text, string start, string end)
+		{
+			int from = text.IndexOf(start);
+			if (from == -1)
+			{
+				return "";
+			}
+			from += start.Length;
+			int to = text.IndexOf(end, from);
+			if (to == -1)
+			{
+				return "";
+			}
+			return text.Substring(from, to - from);
+		}
+
+		/// <summary>
+		/// The comma-separated parts, empty parts skipped.
+		/// </summary>
+		internal static List<string> StringToStrings(string text)
+		{
+			List<string> parts = new List<string>();
+			foreach (string part in text.Split(','))
+			{
+				if (part != "")
+				{
+					parts.Add(part);
+				}
+			}
+			return parts;
+		}
+
+		internal static List<int> StringToInts(string text)
+		{
+			return StringToStrings(text).ConvertAll(int.Parse);
+		}
+
 		/// <summary>
 		/// Spends the available points on the entries named in IdListBox, in list order, ten points
 		/// per step, then clicks the page link that carries the marker.

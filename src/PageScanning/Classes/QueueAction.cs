@@ -1,0 +1,8 @@
+namespace PageScanning.Classes
+{
+	public class QueueAction
+	{
+		public PostURLAction Action;
+		public string[] Param;
+	}
+}
