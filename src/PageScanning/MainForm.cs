@@ -126,7 +126,6 @@ namespace PageScanning
 		{
 			int minutes = this.random.Next(min, max + 1);
 			this.nextCycle = DateTime.Now.AddMinutes(minutes);
-			this.CycleTimer.Stop();
 			this.CycleTimer.Interval = minutes * 60000;
 			this.CycleTimer.Start();
 		}
