@@ -163,15 +163,7 @@ namespace PageScanning
 		/// </summary>
 		internal static List<string> StringToStrings(string text)
 		{
-			List<string> parts = new List<string>();
-			foreach (string part in text.Split(','))
-			{
-				if (part != "")
-				{
-					parts.Add(part);
-				}
-			}
-			return parts;
+			return new List<string>(text.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
 		}
 
 		internal static List<int> StringToInts(string text)

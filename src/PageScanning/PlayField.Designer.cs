@@ -84,13 +84,11 @@ namespace PageScanning
             autoCheckBox.Location = new Point(10, 10);
             autoCheckBox.Name = "autoCheckBox";
             autoCheckBox.Size = new Size(90, 20);
-            autoCheckBox.Text = "Auto";
             autoCheckBox.CheckedChanged += OnSettingsChanged;
             // runCheckBox
             runCheckBox.Location = new Point(110, 10);
             runCheckBox.Name = "runCheckBox";
             runCheckBox.Size = new Size(90, 20);
-            runCheckBox.Text = "Run";
             runCheckBox.CheckedChanged += OnRunToggled;
             // selectedTaskLabel
             selectedTaskLabel.Location = new Point(10, 36);
