@@ -817,6 +817,7 @@ namespace ClickAutomation
             Application.DoEvents();
             Thread.Sleep(delay);
             Application.DoEvents();
+            positionPoints.Clear();
             positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(924), new ClickPoint(585, 290));
             positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(932), new ClickPoint(580, 320));
             positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(940), new ClickPoint(450, 280));
