@@ -13,13 +13,13 @@ namespace MediaControl
         private bool musicisplaying;
         private static MediaPlayer instance;
         /// <summary>
-        /// These hold the last value sent, or 0 if never set. ApplySettings sends them again.
+        /// These hold the last value sent, or none if never set; ApplySettings sends those set again.
         /// </summary>
-        private int playvol;
-        private int playbass;
-        private int playtreb;
-        private int playbalance;
-        private int playpitch;
+        private int? playvol;
+        private int? playbass;
+        private int? playtreb;
+        private int? playbalance;
+        private int? playpitch;
         private string mciCommand;
         // main mci sending function
         [DllImport("winmm.dll")]
@@ -33,7 +33,7 @@ namespace MediaControl
         }
         public void OpenFile(string tfile)
         {
-            this.mciCommand = "open \"" + tfile + "\"";
+            this.mciCommand = "open \"" + tfile + "\" alias audiofile";
             MediaPlayer.mciSendString(this.mciCommand, null, 0, IntPtr.Zero);
             // This flag means a file was opened, not that it is audible. IsPlaying asks MCI for
             // the mode instead.
@@ -57,7 +57,7 @@ namespace MediaControl
         }
         public int GetVolume()
         {
-            return this.playvol;
+            return this.playvol.GetValueOrDefault();
         }
         public void SetBass(int vol)
         {
@@ -66,7 +66,7 @@ namespace MediaControl
         }
         public int GetBass()
         {
-            return this.playbass;
+            return this.playbass.GetValueOrDefault();
         }
         public void SetTreble(int vol)
         {
@@ -75,7 +75,7 @@ namespace MediaControl
         }
         public int GetTreble()
         {
-            return this.playtreb;
+            return this.playtreb.GetValueOrDefault();
         }
         public void SetBalance(int vol)
         {
@@ -84,7 +84,7 @@ namespace MediaControl
         }
         public int GetBalance()
         {
-            return this.playbalance;
+            return this.playbalance.GetValueOrDefault();
         }
         public void SetPitch(int vol)
         {
@@ -93,7 +93,7 @@ namespace MediaControl
         }
         public int GetPitch()
         {
-            return this.playpitch;
+            return this.playpitch.GetValueOrDefault();
         }
         public bool IsPlaying()
         {
@@ -115,12 +115,28 @@ namespace MediaControl
                 this.mciCommand += Strings.LookupTable.Get(442);
             }
             MediaPlayer.mciSendString(this.mciCommand, null, 0, IntPtr.Zero);
-            // Resending each stored value applies the saved settings to the file just opened.
-            this.SetVolume(this.GetVolume());
-            this.SetPitch(this.GetPitch());
-            this.SetBass(this.GetBass());
-            this.SetTreble(this.GetTreble());
-            this.SetBalance(this.GetBalance());
+            // Resending each stored value applies the saved settings to the file just opened; a
+            // value never set is not sent, so the device keeps its own.
+            if (this.playvol.HasValue)
+            {
+                this.SetVolume(this.GetVolume());
+            }
+            if (this.playpitch.HasValue)
+            {
+                this.SetPitch(this.GetPitch());
+            }
+            if (this.playbass.HasValue)
+            {
+                this.SetBass(this.GetBass());
+            }
+            if (this.playtreb.HasValue)
+            {
+                this.SetTreble(this.GetTreble());
+            }
+            if (this.playbalance.HasValue)
+            {
+                this.SetBalance(this.GetBalance());
+            }
         }
         public string GetStatus()
         {

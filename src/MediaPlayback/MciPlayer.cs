@@ -21,15 +21,15 @@ namespace MediaPlayback
 
         private static MciPlayer instance;
 
-        private int volume;
+        private int? volume;
 
-        private int speed;
+        private int? speed;
 
-        private int pitch;
+        private int? pitch;
 
-        private int balance;
+        private int? balance;
 
-        private int treble;
+        private int? treble;
 
         private string command;
 
@@ -64,7 +64,7 @@ namespace MediaPlayback
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetVolume()
         {
-            return volume;
+            return volume.GetValueOrDefault();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -77,7 +77,7 @@ namespace MediaPlayback
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetSpeed()
         {
-            return speed;
+            return speed.GetValueOrDefault();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -112,13 +112,28 @@ namespace MediaPlayback
             }
             MciSendString(command, null, 0, IntPtr.Zero);
 
-            // Each stored setting is sent after play starts. Fields start at zero, so any setting
-            // never set is sent as 0.
-            SetVolume(GetVolume());
-            SetPitch(GetPitch());
-            SetTreble(GetTreble());
-            SetBalance(GetBalance());
-            SetSpeed(GetSpeed());
+            // Each stored setting is sent after play starts. A setting never set is not sent, so
+            // the device keeps its own.
+            if (volume.HasValue)
+            {
+                SetVolume(GetVolume());
+            }
+            if (pitch.HasValue)
+            {
+                SetPitch(GetPitch());
+            }
+            if (treble.HasValue)
+            {
+                SetTreble(GetTreble());
+            }
+            if (balance.HasValue)
+            {
+                SetBalance(GetBalance());
+            }
+            if (speed.HasValue)
+            {
+                SetSpeed(GetSpeed());
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -147,7 +162,7 @@ namespace MediaPlayback
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetPitch()
         {
-            return pitch;
+            return pitch.GetValueOrDefault();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -160,7 +175,7 @@ namespace MediaPlayback
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetBalance()
         {
-            return balance;
+            return balance.GetValueOrDefault();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -173,7 +188,7 @@ namespace MediaPlayback
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetTreble()
         {
-            return treble;
+            return treble.GetValueOrDefault();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -40,7 +40,7 @@ namespace MediaPlayback
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public int GetVolume()
 		{
-			return this.volume;
+			return this.volume.GetValueOrDefault();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -53,7 +53,7 @@ namespace MediaPlayback
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public int GetSpeed()
 		{
-			return this.speed;
+			return this.speed.GetValueOrDefault();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -86,12 +86,27 @@ namespace MediaPlayback
 			}
 			MediaPlayer.SendMciString(this.command, null, 0, IntPtr.Zero);
 			// The play command goes first, then each stored setting is sent again. Settings never
-			// set are still sent, as 0.
-			this.SetVolume(this.GetVolume());
-			this.SetBalance(this.GetBalance());
-			this.SetPitch(this.GetPitch());
-			this.SetTreble(this.GetTreble());
-			this.SetSpeed(this.GetSpeed());
+			// set are not sent, so the device keeps its own.
+			if (this.volume.HasValue)
+			{
+				this.SetVolume(this.GetVolume());
+			}
+			if (this.balance.HasValue)
+			{
+				this.SetBalance(this.GetBalance());
+			}
+			if (this.pitch.HasValue)
+			{
+				this.SetPitch(this.GetPitch());
+			}
+			if (this.treble.HasValue)
+			{
+				this.SetTreble(this.GetTreble());
+			}
+			if (this.speed.HasValue)
+			{
+				this.SetSpeed(this.GetSpeed());
+			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -120,7 +135,7 @@ namespace MediaPlayback
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public int GetBalance()
 		{
-			return this.balance;
+			return this.balance.GetValueOrDefault();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -133,7 +148,7 @@ namespace MediaPlayback
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public int GetTreble()
 		{
-			return this.treble;
+			return this.treble.GetValueOrDefault();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -146,7 +161,7 @@ namespace MediaPlayback
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public int GetPitch()
 		{
-			return this.pitch;
+			return this.pitch.GetValueOrDefault();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -185,15 +200,15 @@ namespace MediaPlayback
 
 		private static MediaPlayer instance;
 
-		private int volume;
+		private int? volume;
 
-		private int speed;
+		private int? speed;
 
-		private int balance;
+		private int? balance;
 
-		private int treble;
+		private int? treble;
 
-		private int pitch;
+		private int? pitch;
 
 		/// <summary>
 		/// Holds the text of the last open, close or play command.

@@ -7,17 +7,17 @@ namespace W9RKIK7Cmrb6X13KIY
 {
     /// <summary>
     /// Single shared player that keeps the last bass, treble, middle, speed and volume values so
-    /// they can be sent to the device again; all five start at 0.
+    /// they can be sent to the device again; all five start unset, and their getters give 0.
     /// </summary>
     class CdAudioPlayer
     {
         bool isPlaying;
         static CdAudioPlayer instance;
-        int bass;
-        int volume;
-        int treble;
-        int speed;
-        int middle;
+        int? bass;
+        int? volume;
+        int? treble;
+        int? speed;
+        int? middle;
         string command;
         [DllImport("winmm.dll", EntryPoint = "mciSendString")]
         static extern long MciSendString(string p0, StringBuilder p1, int p2, IntPtr p3);
@@ -50,7 +50,7 @@ namespace W9RKIK7Cmrb6X13KIY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetBass()
         {
-            return bass;
+            return bass.GetValueOrDefault();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -65,7 +65,7 @@ namespace W9RKIK7Cmrb6X13KIY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetVolume()
         {
-            return volume;
+            return volume.GetValueOrDefault();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -97,12 +97,27 @@ namespace W9RKIK7Cmrb6X13KIY
             }
             MciSendString(command, null, 0, IntPtr.Zero);
             // Re-sends each stored value after the audio command, in the order bass, treble,
-            // middle, speed, volume.
-            SetBass(GetBass());
-            SetTreble(GetTreble());
-            SetMiddle(GetMiddle());
-            SetSpeed(GetSpeed());
-            SetVolume(GetVolume());
+            // middle, speed, volume; a value never set is not sent.
+            if (bass.HasValue)
+            {
+                SetBass(GetBass());
+            }
+            if (treble.HasValue)
+            {
+                SetTreble(GetTreble());
+            }
+            if (middle.HasValue)
+            {
+                SetMiddle(GetMiddle());
+            }
+            if (speed.HasValue)
+            {
+                SetSpeed(GetSpeed());
+            }
+            if (volume.HasValue)
+            {
+                SetVolume(GetVolume());
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -131,7 +146,7 @@ namespace W9RKIK7Cmrb6X13KIY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetTreble()
         {
-            return treble;
+            return treble.GetValueOrDefault();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -144,7 +159,7 @@ namespace W9RKIK7Cmrb6X13KIY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetSpeed()
         {
-            return speed;
+            return speed.GetValueOrDefault();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -157,7 +172,7 @@ namespace W9RKIK7Cmrb6X13KIY
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetMiddle()
         {
-            return middle;
+            return middle.GetValueOrDefault();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
