@@ -12,8 +12,8 @@ namespace Shutdown
             // return value reaches the caller.
             EnablePrivilege();
             // A null machine name and message with a zero timeout acts on the local computer at
-            // once.
-            return InitiateSystemShutdownEx(null, null, 0, forceAppsClosed, reboot);
+            // once. Reason 0 records the shutdown as other, unplanned.
+            return InitiateSystemShutdownEx(null, null, 0, forceAppsClosed, reboot, 0);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void EnablePrivilege()
@@ -34,6 +34,7 @@ namespace Shutdown
             // means the local machine.
             LookupPrivilegeValue(null, StringTable.Patterns.Get(82044), ref privileges.Luid);
             AdjustTokenPrivileges(token, false, ref privileges, 0, IntPtr.Zero, IntPtr.Zero);
+            CloseHandle(token);
         }
         [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "GetCurrentProcess", ExactSpelling = true)]
         internal static extern IntPtr GetCurrentProcess();
@@ -43,6 +44,8 @@ namespace Shutdown
         internal static extern bool LookupPrivilegeValue(string p0, string p1, ref long p2);
         [System.Runtime.InteropServices.DllImport("advapi32.dll", EntryPoint = "AdjustTokenPrivileges", ExactSpelling = true, SetLastError = true)]
         internal static extern bool AdjustTokenPrivileges(IntPtr p0, bool p1, ref TokenPrivileges p2, Int32 p3, IntPtr p4, IntPtr p5);
+        [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "CloseHandle", ExactSpelling = true, SetLastError = true)]
+        internal static extern bool CloseHandle(IntPtr p0);
         /// <summary>
         /// Pack = 1 places the LUID directly after the count with no padding, matching the native
         /// layout.
@@ -55,6 +58,6 @@ namespace Shutdown
             public int Attributes;
         }
         [System.Runtime.InteropServices.DllImport("advapi32.dll", EntryPoint = "InitiateSystemShutdownEx")]
-        private static extern int InitiateSystemShutdownEx(string p0, string p1, int p2, bool p3, bool p4);
+        private static extern int InitiateSystemShutdownEx(string p0, string p1, int p2, bool p3, bool p4, int p5);
     }
 }
