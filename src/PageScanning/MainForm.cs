@@ -188,10 +188,13 @@ namespace PageScanning
 				int batchSize = 1;
 				int minValue = 0;
 				int maxValue = 10;
-				// TryParse writes 0 on failure, so the defaults above do not survive a bad entry;
-				// an unparsable maximum rejects every entry.
+				// TryParse writes 0 on failure, which is the minimum's default; an empty or
+				// unparsable maximum keeps its default.
 				int.TryParse(this.MinCountBox.Text, out minValue);
-				int.TryParse(this.MaxCountBox.Text, out maxValue);
+				if (!int.TryParse(this.MaxCountBox.Text, out maxValue))
+				{
+					maxValue = 10;
+				}
 				bool hasMore = false;
 				double clicksPerEntry = 1d;
 				if (!this.EnabledCheck.Checked || this.pageDocument.GetElementById(LookupTable.Get(41280)) == null)
@@ -282,17 +285,18 @@ namespace PageScanning
 							hasMore = true;
 							break;
 						}
-						// Clicking the link navigates away, so return at once; any failure is
-						// swallowed and the scan goes on with the next entry.
+						// Clicking the link navigates away, so return at once; a page without the
+						// marked link, like any failure, is swallowed and the scan goes on with the
+						// next entry.
 						try
 						{
 							HtmlElement link = null;
 							IEnumerator enumerator = this.pageDocument.GetElementsByTagName(LookupTable.Get(33226)).GetEnumerator();
 							while (enumerator.MoveNext())
 							{
-								link = (HtmlElement)enumerator.Current;
-								if (link.OuterHtml.IndexOf(LookupTable.Get(41248)) != -1)
+								if (((HtmlElement)enumerator.Current).OuterHtml.IndexOf(LookupTable.Get(41248)) != -1)
 								{
+									link = (HtmlElement)enumerator.Current;
 									break;
 								}
 							}
@@ -506,11 +510,10 @@ namespace PageScanning
 							{
 								continue;
 							}
-							int dateValue = 0;
+							long dateValue = 0;
 							// The parts are joined in reverse order so larger numbers are later
-							// dates; an int holds at most ten digits, so a long suffix makes
-							// TryParse fail and leaves 0.
-							int.TryParse(dateParts[2] + dateParts[1] + dateParts[0] + suffix, out dateValue);
+							// dates; a long holds the date with its time suffix.
+							long.TryParse(dateParts[2] + dateParts[1] + dateParts[0] + suffix, out dateValue);
 							ClickCandidate candidate = default(ClickCandidate);
 							candidate.DateValue = dateValue;
 							candidate.Element = buttons[0];

@@ -39,13 +39,13 @@ namespace PageScanning.Tests
 		{
 			var candidates = new List<ClickCandidate>
 			{
-				new ClickCandidate { DateValue = 20240301 },
-				new ClickCandidate { DateValue = 20231231 },
-				new ClickCandidate { DateValue = 20240115 }
+				new ClickCandidate { DateValue = 202403010930 },
+				new ClickCandidate { DateValue = 202312312359 },
+				new ClickCandidate { DateValue = 202401150800 }
 			};
 			candidates.Sort(SortComparers.Instance.CompareByDate);
 
-			Assert.Equal(new[] { 20231231, 20240115, 20240301 }, candidates.ConvertAll(candidate => candidate.DateValue));
+			Assert.Equal(new[] { 202312312359, 202401150800, 202403010930 }, candidates.ConvertAll(candidate => candidate.DateValue));
 		}
 	}
 }

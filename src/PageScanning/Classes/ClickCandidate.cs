@@ -4,7 +4,7 @@ namespace PageScanning.Classes
 {
 	internal struct ClickCandidate
 	{
-		public int DateValue;
+		public long DateValue;
 		public HtmlElement Element;
 	}
 }
