@@ -191,9 +191,9 @@ namespace PageScanning
 				// TryParse writes 0 on failure, which is the minimum's default; an empty or
 				// unparsable maximum keeps its default.
 				int.TryParse(this.MinCountBox.Text, out minValue);
-				if (!int.TryParse(this.MaxCountBox.Text, out maxValue))
+				if (int.TryParse(this.MaxCountBox.Text, out int parsedMax))
 				{
-					maxValue = 10;
+					maxValue = parsedMax;
 				}
 				bool hasMore = false;
 				double clicksPerEntry = 1d;
