@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Runtime.CompilerServices;
 
-namespace W9RKIK7Cmrb6X13KIY
+namespace MediaPlayback
 {
     /// <summary>
     /// Single shared player that keeps the last bass, treble, middle, speed and volume values so
