@@ -53,7 +53,7 @@ namespace ClickAutomation
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetResourceString(int id)
         {
-            return g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(id);
+            return Strings.LookupTable.Get(id);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -426,10 +426,10 @@ namespace ClickAutomation
         {
             // Opening with OpenOrCreate first makes sure the file exists before it is reopened for
             // Append.
-            FileStream createStream = new FileStream((string)JoinStrings(Application.StartupPath, g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(842)), FileMode.OpenOrCreate, FileAccess.ReadWrite);
+            FileStream createStream = new FileStream((string)JoinStrings(Application.StartupPath, Strings.LookupTable.Get(842)), FileMode.OpenOrCreate, FileAccess.ReadWrite);
             new StreamWriter(createStream).Close();
             CloseStream(createStream);
-            FileStream stream = new FileStream((string)JoinStrings(Application.StartupPath, g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(842)), FileMode.Append, FileAccess.Write);
+            FileStream stream = new FileStream((string)JoinStrings(Application.StartupPath, Strings.LookupTable.Get(842)), FileMode.Append, FileAccess.Write);
             StreamWriter writer = new StreamWriter(stream);
             // Frame 1 is the method that called WriteLog. Its line number is 0 when no symbol file
             // is present.
@@ -555,9 +555,9 @@ namespace ClickAutomation
                 {
                     string[] parts = new string[5];
                     parts[0] = player.Surname;
-                    parts[1] = g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(918);
+                    parts[1] = Strings.LookupTable.Get(918);
                     parts[2] = player.BuilderLine.ToString();
-                    parts[3] = g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(918);
+                    parts[3] = Strings.LookupTable.Get(918);
                     parts[4] = player.Task.ToString();
                     Console.WriteLine(string.Concat(parts));
                     // Lines 0 to 11 fit in the first panel view. The first line past 11 scrolls
@@ -818,23 +818,23 @@ namespace ClickAutomation
             Thread.Sleep(delay);
             Application.DoEvents();
             positionPoints.Clear();
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(924), new ClickPoint(585, 290));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(932), new ClickPoint(580, 320));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(940), new ClickPoint(450, 280));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(948), new ClickPoint(580, 260));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(956), new ClickPoint(720, 260));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(964), new ClickPoint(450, 225));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(974), new ClickPoint(580, 225));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(982), new ClickPoint(720, 225));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(992), new ClickPoint(450, 170));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(1000), new ClickPoint(580, 170));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(1008), new ClickPoint(720, 170));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(1016), new ClickPoint(450, 130));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(1024), new ClickPoint(580, 130));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(1032), new ClickPoint(720, 130));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(1040), new ClickPoint(450, 90));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(1048), new ClickPoint(580, 90));
-            positionPoints.Add(g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(1056), new ClickPoint(720, 90));
+            positionPoints.Add(Strings.LookupTable.Get(924), new ClickPoint(585, 290));
+            positionPoints.Add(Strings.LookupTable.Get(932), new ClickPoint(580, 320));
+            positionPoints.Add(Strings.LookupTable.Get(940), new ClickPoint(450, 280));
+            positionPoints.Add(Strings.LookupTable.Get(948), new ClickPoint(580, 260));
+            positionPoints.Add(Strings.LookupTable.Get(956), new ClickPoint(720, 260));
+            positionPoints.Add(Strings.LookupTable.Get(964), new ClickPoint(450, 225));
+            positionPoints.Add(Strings.LookupTable.Get(974), new ClickPoint(580, 225));
+            positionPoints.Add(Strings.LookupTable.Get(982), new ClickPoint(720, 225));
+            positionPoints.Add(Strings.LookupTable.Get(992), new ClickPoint(450, 170));
+            positionPoints.Add(Strings.LookupTable.Get(1000), new ClickPoint(580, 170));
+            positionPoints.Add(Strings.LookupTable.Get(1008), new ClickPoint(720, 170));
+            positionPoints.Add(Strings.LookupTable.Get(1016), new ClickPoint(450, 130));
+            positionPoints.Add(Strings.LookupTable.Get(1024), new ClickPoint(580, 130));
+            positionPoints.Add(Strings.LookupTable.Get(1032), new ClickPoint(720, 130));
+            positionPoints.Add(Strings.LookupTable.Get(1040), new ClickPoint(450, 90));
+            positionPoints.Add(Strings.LookupTable.Get(1048), new ClickPoint(580, 90));
+            positionPoints.Add(Strings.LookupTable.Get(1056), new ClickPoint(720, 90));
             players.Sort(ReBot.ReBot.PlayerInfo.ByBuilderLine);
             Application.DoEvents();
             Thread.Sleep(1024);
@@ -922,7 +922,7 @@ namespace ClickAutomation
                 DragToPosition(positionPoints[current.Pos.ToLowerInvariant()], current.BuilderLine - offset);
                 // Players at this one position get three extra quick clicks on their row, 50 ms
                 // apart, after being dragged.
-                if (current.Pos.ToLowerInvariant() == g7LMZu8Du8VMjkSAck.xwEbkRsgs4pxu2DGy4.vLnPpxRrBN(932))
+                if (current.Pos.ToLowerInvariant() == Strings.LookupTable.Get(932))
                 {
                     Application.DoEvents();
                     MouseClicker.MouseDown(335, (current.BuilderLine - offset) * 23 + 73);

@@ -14,7 +14,7 @@ namespace HtmlLinks
         {
             List<LinkItem> list = new List<LinkItem>();
 
-            foreach (object obj in Regex.Matches(e, Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(0), RegexOptions.Singleline))
+            foreach (object obj in Regex.Matches(e, Strings.LookupTable.Get(0), RegexOptions.Singleline))
             {
                 Match match = (Match)obj;
 
@@ -23,7 +23,7 @@ namespace HtmlLinks
                 item = default(LinkItem);
 
                 // If this pattern finds nothing, Href keeps its default value.
-                Match match2 = Regex.Match(value, Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(34), RegexOptions.Singleline);
+                Match match2 = Regex.Match(value, Strings.LookupTable.Get(34), RegexOptions.Singleline);
                 if (match2.Success)
                 {
                     item.Href = match2.Groups[1].Value;
@@ -31,7 +31,7 @@ namespace HtmlLinks
 
                 // The visible text is the captured group with every match of this pattern removed.
                 // Singleline lets matches span line breaks.
-                string text = Regex.Replace(value, Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(66), "", RegexOptions.Singleline);
+                string text = Regex.Replace(value, Strings.LookupTable.Get(66), "", RegexOptions.Singleline);
                 item.Text = text;
 
                 list.Add(item);

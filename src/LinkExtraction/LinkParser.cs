@@ -12,17 +12,17 @@ namespace LinkExtraction
 			List<LinkItem> i = new List<LinkItem>();
 			// Singleline lets the dot cross line breaks, so links spanning several lines still
 			// match.
-			foreach (object obj in Regex.Matches(e, IqWpDARkiV0sN6RqSH.TTF0LlamZ7NGQMB4qD.jvykE2DRur(0), RegexOptions.Singleline))
+			foreach (object obj in Regex.Matches(e, Strings.LookupTable.Get(0), RegexOptions.Singleline))
 			{
 				string value = ((Match)obj).Groups[1].Value;
 				LinkItem item = default(LinkItem);
-				Match match2 = Regex.Match(value, IqWpDARkiV0sN6RqSH.TTF0LlamZ7NGQMB4qD.jvykE2DRur(34), RegexOptions.Singleline);
+				Match match2 = Regex.Match(value, Strings.LookupTable.Get(34), RegexOptions.Singleline);
 				// Without a match Href keeps its default, yet the item is still added.
 				if (match2.Success)
 				{
 					item.Href = match2.Groups[1].Value;
 				}
-				string text = Regex.Replace(value, IqWpDARkiV0sN6RqSH.TTF0LlamZ7NGQMB4qD.jvykE2DRur(66), "", RegexOptions.Singleline);
+				string text = Regex.Replace(value, Strings.LookupTable.Get(66), "", RegexOptions.Singleline);
 				item.Text = text;
 				i.Add(item);
 			}

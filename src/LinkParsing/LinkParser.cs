@@ -12,21 +12,21 @@ namespace LinkParsing
             List<LinkItem> links = new List<LinkItem>();
             // Singleline lets '.' cross newlines, so links spread over several lines still match.
             // Input with no matches gives an empty list.
-            foreach (object match in Regex.Matches(html, StringTable.Patterns.Get(0), RegexOptions.Singleline))
+            foreach (object match in Regex.Matches(html, Strings.LookupTable.Get(0), RegexOptions.Singleline))
             {
                 string inner = ((Match)match).Groups[1].Value;
                 LinkItem link;
                 Match hrefMatch;
                 // When the address pattern does not match, Href keeps its default value.
                 link = default(LinkItem);
-                hrefMatch = Regex.Match(inner, StringTable.Patterns.Get(34), RegexOptions.Singleline);
+                hrefMatch = Regex.Match(inner, Strings.LookupTable.Get(34), RegexOptions.Singleline);
                 if (hrefMatch.Success)
                 {
                     link.Href = hrefMatch.Groups[1].Value;
                 }
                 string text;
                 // The visible text is the inner content with every match of this pattern removed.
-                text = Regex.Replace(inner, StringTable.Patterns.Get(66), "", RegexOptions.Singleline);
+                text = Regex.Replace(inner, Strings.LookupTable.Get(66), "", RegexOptions.Singleline);
                 link.Text = text;
                 links.Add(link);
             }

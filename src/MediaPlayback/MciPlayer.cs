@@ -36,7 +36,7 @@ namespace MediaPlayback
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Close()
         {
-            command = Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(92);
+            command = Strings.LookupTable.Get(92);
 
             MciSendString(command, null, 0, IntPtr.Zero);
             // isOpen follows calls to Open and Close, not whether the device accepted the command.
@@ -47,7 +47,7 @@ namespace MediaPlayback
         public void Open(string e)
         {
             // The file path is inserted between two fixed command parts.
-            command = Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(126) + e + Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(142);
+            command = Strings.LookupTable.Get(126) + e + Strings.LookupTable.Get(142);
 
             MciSendString(command, null, 0, IntPtr.Zero);
             isOpen = true;
@@ -56,7 +56,7 @@ namespace MediaPlayback
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SetTreble(int e)
         {
-            MciSendString(Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(210) + e, null, 0, IntPtr.Zero);
+            MciSendString(Strings.LookupTable.Get(210) + e, null, 0, IntPtr.Zero);
             // The value is stored after sending so that Play can apply it again.
             treble = e;
         }
@@ -70,7 +70,7 @@ namespace MediaPlayback
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SetVolume(int e)
         {
-            MciSendString(Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(272) + e, null, 0, IntPtr.Zero);
+            MciSendString(Strings.LookupTable.Get(272) + e, null, 0, IntPtr.Zero);
             volume = e;
         }
 
@@ -83,7 +83,7 @@ namespace MediaPlayback
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SetSpeed(int e)
         {
-            MciSendString(Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(330) + e, null, 0, IntPtr.Zero);
+            MciSendString(Strings.LookupTable.Get(330) + e, null, 0, IntPtr.Zero);
             speed = e;
         }
 
@@ -92,7 +92,7 @@ namespace MediaPlayback
         {
             // The status text must equal the expected reply exactly, since == compares case and
             // length.
-            return GetStatus() == Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(392);
+            return GetStatus() == Strings.LookupTable.Get(392);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -104,11 +104,11 @@ namespace MediaPlayback
                 return;
             }
 
-            command = Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(410);
+            command = Strings.LookupTable.Get(410);
             if (e)
             {
                 // When e is true, a suffix is added to the play command so it repeats.
-                command += Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(442);
+                command += Strings.LookupTable.Get(442);
             }
             MciSendString(command, null, 0, IntPtr.Zero);
 
@@ -155,7 +155,7 @@ namespace MediaPlayback
             // Status replies longer than this buffer are cut off.
             int length = 128;
             StringBuilder buffer = new StringBuilder(length);
-            MciSendString(Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(460), buffer, length, IntPtr.Zero);
+            MciSendString(Strings.LookupTable.Get(460), buffer, length, IntPtr.Zero);
             return buffer.ToString();
         }
 
@@ -168,7 +168,7 @@ namespace MediaPlayback
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SetPitch(int e)
         {
-            MciSendString(Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(506) + e, null, 0, IntPtr.Zero);
+            MciSendString(Strings.LookupTable.Get(506) + e, null, 0, IntPtr.Zero);
             pitch = e;
         }
 
@@ -181,7 +181,7 @@ namespace MediaPlayback
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SetBalance(int e)
         {
-            MciSendString(Strings.M6L3LtSA7Un3VSjuwQ.MIUJkhIwBA(578) + e, null, 0, IntPtr.Zero);
+            MciSendString(Strings.LookupTable.Get(578) + e, null, 0, IntPtr.Zero);
             balance = e;
         }
 

@@ -23,7 +23,7 @@ namespace MediaPlayback
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Open(string e)
 		{
-			this.command = IqWpDARkiV0sN6RqSH.TTF0LlamZ7NGQMB4qD.jvykE2DRur(126) + e + (string)MediaPlayer.LookupString(142);
+			this.command = Strings.LookupTable.Get(126) + e + (string)MediaPlayer.LookupString(142);
 			MediaPlayer.SendMciString(this.command, null, 0, IntPtr.Zero);
 			// Marked open whatever the command returns, since its result is not checked.
 			this.isOpen = true;
@@ -32,7 +32,7 @@ namespace MediaPlayback
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void SetPitch(int e)
 		{
-			MediaPlayer.SendMciString(IqWpDARkiV0sN6RqSH.TTF0LlamZ7NGQMB4qD.jvykE2DRur(210) + e.ToString(), null, 0, IntPtr.Zero);
+			MediaPlayer.SendMciString(Strings.LookupTable.Get(210) + e.ToString(), null, 0, IntPtr.Zero);
 			// The value is kept whatever the command returns, so Play sends it again next time.
 			this.pitch = e;
 		}
@@ -46,7 +46,7 @@ namespace MediaPlayback
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void SetVolume(int e)
 		{
-			MediaPlayer.SendMciString(IqWpDARkiV0sN6RqSH.TTF0LlamZ7NGQMB4qD.jvykE2DRur(272) + e.ToString(), null, 0, IntPtr.Zero);
+			MediaPlayer.SendMciString(Strings.LookupTable.Get(272) + e.ToString(), null, 0, IntPtr.Zero);
 			this.volume = e;
 		}
 
@@ -59,7 +59,7 @@ namespace MediaPlayback
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void SetSpeed(int e)
 		{
-			MediaPlayer.SendMciString((string)MediaPlayer.ConcatStrings(IqWpDARkiV0sN6RqSH.TTF0LlamZ7NGQMB4qD.jvykE2DRur(330), e.ToString()), null, 0, IntPtr.Zero);
+			MediaPlayer.SendMciString((string)MediaPlayer.ConcatStrings(Strings.LookupTable.Get(330), e.ToString()), null, 0, IntPtr.Zero);
 			this.speed = e;
 		}
 
@@ -68,7 +68,7 @@ namespace MediaPlayback
 		{
 			// Exact, case-sensitive match against the status reply. Any other reply counts as not
 			// playing.
-			return MediaPlayer.AreEqual(this.ReadStatus(), IqWpDARkiV0sN6RqSH.TTF0LlamZ7NGQMB4qD.jvykE2DRur(392));
+			return MediaPlayer.AreEqual(this.ReadStatus(), Strings.LookupTable.Get(392));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -79,10 +79,10 @@ namespace MediaPlayback
 			{
 				return;
 			}
-			this.command = IqWpDARkiV0sN6RqSH.TTF0LlamZ7NGQMB4qD.jvykE2DRur(410);
+			this.command = Strings.LookupTable.Get(410);
 			if (e)
 			{
-				this.command += IqWpDARkiV0sN6RqSH.TTF0LlamZ7NGQMB4qD.jvykE2DRur(442);
+				this.command += Strings.LookupTable.Get(442);
 			}
 			MediaPlayer.SendMciString(this.command, null, 0, IntPtr.Zero);
 			// The play command goes first, then each stored setting is sent again. Settings never
@@ -154,7 +154,7 @@ namespace MediaPlayback
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void SetTreble(int e)
 		{
-			MediaPlayer.SendMciString(IqWpDARkiV0sN6RqSH.TTF0LlamZ7NGQMB4qD.jvykE2DRur(578) + e.ToString(), null, 0, IntPtr.Zero);
+			MediaPlayer.SendMciString(Strings.LookupTable.Get(578) + e.ToString(), null, 0, IntPtr.Zero);
 			this.treble = e;
 		}
 
@@ -178,7 +178,7 @@ namespace MediaPlayback
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static object LookupString(int e)
 		{
-			return IqWpDARkiV0sN6RqSH.TTF0LlamZ7NGQMB4qD.jvykE2DRur(e);
+			return Strings.LookupTable.Get(e);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

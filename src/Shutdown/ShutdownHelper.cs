@@ -32,7 +32,7 @@ namespace Shutdown
             privileges.Luid = 0L;
             // Luid is filled from the privilege name held in the string table. A null system name
             // means the local machine.
-            LookupPrivilegeValue(null, StringTable.Patterns.Get(82044), ref privileges.Luid);
+            LookupPrivilegeValue(null, Strings.LookupTable.Get(82044), ref privileges.Luid);
             AdjustTokenPrivileges(token, false, ref privileges, 0, IntPtr.Zero, IntPtr.Zero);
             CloseHandle(token);
         }
