@@ -10,11 +10,11 @@ namespace HtmlLinks
     internal static class LinkParser
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static List<LinkItem> ParseLinks(string e)
+        public static List<LinkItem> ParseLinks(string html)
         {
             List<LinkItem> list = new List<LinkItem>();
 
-            foreach (object obj in Regex.Matches(e, Strings.LookupTable.Get(0), RegexOptions.Singleline))
+            foreach (object obj in Regex.Matches(html, Strings.LookupTable.Get(0), RegexOptions.Singleline))
             {
                 Match match = (Match)obj;
 

@@ -7,12 +7,12 @@ namespace LinkExtraction
 	internal static class LinkParser
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static List<LinkItem> ParseLinks(string e)
+		public static List<LinkItem> ParseLinks(string html)
 		{
-			List<LinkItem> i = new List<LinkItem>();
+			List<LinkItem> list = new List<LinkItem>();
 			// Singleline lets the dot cross line breaks, so links spanning several lines still
 			// match.
-			foreach (object obj in Regex.Matches(e, Strings.LookupTable.Get(0), RegexOptions.Singleline))
+			foreach (object obj in Regex.Matches(html, Strings.LookupTable.Get(0), RegexOptions.Singleline))
 			{
 				string value = ((Match)obj).Groups[1].Value;
 				LinkItem item = default(LinkItem);
@@ -24,9 +24,9 @@ namespace LinkExtraction
 				}
 				string text = Regex.Replace(value, Strings.LookupTable.Get(66), "", RegexOptions.Singleline);
 				item.Text = text;
-				i.Add(item);
+				list.Add(item);
 			}
-			return i;
+			return list;
 		}
 	}
 }

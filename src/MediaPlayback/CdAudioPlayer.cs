@@ -20,7 +20,7 @@ namespace MediaPlayback
         int? middle;
         string command;
         [DllImport("winmm.dll", EntryPoint = "mciSendString")]
-        static extern long MciSendString(string p0, StringBuilder p1, int p2, IntPtr p3);
+        static extern long MciSendString(string command, StringBuilder returnValue, int returnLength, IntPtr hwndCallback);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Stop()

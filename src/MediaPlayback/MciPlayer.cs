@@ -44,21 +44,21 @@ namespace MediaPlayback
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void Open(string e)
+        public void Open(string file)
         {
             // The file path is inserted between two fixed command parts.
-            command = Strings.LookupTable.Get(126) + e + Strings.LookupTable.Get(142);
+            command = Strings.LookupTable.Get(126) + file + Strings.LookupTable.Get(142);
 
             MciSendString(command, null, 0, IntPtr.Zero);
             isOpen = true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void SetTreble(int e)
+        public void SetTreble(int value)
         {
-            MciSendString(Strings.LookupTable.Get(210) + e, null, 0, IntPtr.Zero);
+            MciSendString(Strings.LookupTable.Get(210) + value, null, 0, IntPtr.Zero);
             // The value is stored after sending so that Play can apply it again.
-            treble = e;
+            treble = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -68,10 +68,10 @@ namespace MediaPlayback
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void SetVolume(int e)
+        public void SetVolume(int value)
         {
-            MciSendString(Strings.LookupTable.Get(272) + e, null, 0, IntPtr.Zero);
-            volume = e;
+            MciSendString(Strings.LookupTable.Get(272) + value, null, 0, IntPtr.Zero);
+            volume = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -81,10 +81,10 @@ namespace MediaPlayback
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void SetSpeed(int e)
+        public void SetSpeed(int value)
         {
-            MciSendString(Strings.LookupTable.Get(330) + e, null, 0, IntPtr.Zero);
-            speed = e;
+            MciSendString(Strings.LookupTable.Get(330) + value, null, 0, IntPtr.Zero);
+            speed = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -96,7 +96,7 @@ namespace MediaPlayback
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void Play(bool e)
+        public void Play(bool repeat)
         {
             // Nothing plays until Open has been called.
             if (!isOpen)
@@ -105,9 +105,9 @@ namespace MediaPlayback
             }
 
             command = Strings.LookupTable.Get(410);
-            if (e)
+            if (repeat)
             {
-                // When e is true, a suffix is added to the play command so it repeats.
+                // When repeat is true, a suffix is added to the play command so it repeats.
                 command += Strings.LookupTable.Get(442);
             }
             MciSendString(command, null, 0, IntPtr.Zero);
@@ -137,7 +137,7 @@ namespace MediaPlayback
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void PlayFile(string e)
+        public void PlayFile(string file)
         {
             // Closing first keeps only one file open in the shared player.
             if (isOpen)
@@ -145,7 +145,7 @@ namespace MediaPlayback
                 Close();
             }
 
-            Open(e);
+            Open(file);
             Play(false);
         }
 
@@ -166,10 +166,10 @@ namespace MediaPlayback
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void SetPitch(int e)
+        public void SetPitch(int value)
         {
-            MciSendString(Strings.LookupTable.Get(506) + e, null, 0, IntPtr.Zero);
-            pitch = e;
+            MciSendString(Strings.LookupTable.Get(506) + value, null, 0, IntPtr.Zero);
+            pitch = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -179,10 +179,10 @@ namespace MediaPlayback
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void SetBalance(int e)
+        public void SetBalance(int value)
         {
-            MciSendString(Strings.LookupTable.Get(578) + e, null, 0, IntPtr.Zero);
-            balance = e;
+            MciSendString(Strings.LookupTable.Get(578) + value, null, 0, IntPtr.Zero);
+            balance = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

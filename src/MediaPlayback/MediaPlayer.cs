@@ -15,26 +15,26 @@ namespace MediaPlayback
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Close()
 		{
-			this.command = (string)MediaPlayer.LookupString(92);
+			this.command = MediaPlayer.LookupString(92);
 			MediaPlayer.SendMciString(this.command, null, 0, IntPtr.Zero);
 			this.isOpen = false;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void Open(string e)
+		public void Open(string file)
 		{
-			this.command = Strings.LookupTable.Get(126) + e + (string)MediaPlayer.LookupString(142);
+			this.command = Strings.LookupTable.Get(126) + file + MediaPlayer.LookupString(142);
 			MediaPlayer.SendMciString(this.command, null, 0, IntPtr.Zero);
 			// Marked open whatever the command returns, since its result is not checked.
 			this.isOpen = true;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void SetPitch(int e)
+		public void SetPitch(int value)
 		{
-			MediaPlayer.SendMciString(Strings.LookupTable.Get(210) + e.ToString(), null, 0, IntPtr.Zero);
+			MediaPlayer.SendMciString(Strings.LookupTable.Get(210) + value.ToString(), null, 0, IntPtr.Zero);
 			// The value is kept whatever the command returns, so Play sends it again next time.
-			this.pitch = e;
+			this.pitch = value;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -44,10 +44,10 @@ namespace MediaPlayback
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void SetVolume(int e)
+		public void SetVolume(int value)
 		{
-			MediaPlayer.SendMciString(Strings.LookupTable.Get(272) + e.ToString(), null, 0, IntPtr.Zero);
-			this.volume = e;
+			MediaPlayer.SendMciString(Strings.LookupTable.Get(272) + value.ToString(), null, 0, IntPtr.Zero);
+			this.volume = value;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -57,10 +57,10 @@ namespace MediaPlayback
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void SetSpeed(int e)
+		public void SetSpeed(int value)
 		{
-			MediaPlayer.SendMciString((string)MediaPlayer.ConcatStrings(Strings.LookupTable.Get(330), e.ToString()), null, 0, IntPtr.Zero);
-			this.speed = e;
+			MediaPlayer.SendMciString(MediaPlayer.ConcatStrings(Strings.LookupTable.Get(330), value.ToString()), null, 0, IntPtr.Zero);
+			this.speed = value;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -72,7 +72,7 @@ namespace MediaPlayback
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void Play(bool e)
+		public void Play(bool repeat)
 		{
 			// With no open file nothing is sent and the stored settings are not reapplied.
 			if (!this.isOpen)
@@ -80,7 +80,7 @@ namespace MediaPlayback
 				return;
 			}
 			this.command = Strings.LookupTable.Get(410);
-			if (e)
+			if (repeat)
 			{
 				this.command += Strings.LookupTable.Get(442);
 			}
@@ -110,14 +110,14 @@ namespace MediaPlayback
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void OpenAndPlay(string e)
+		public void OpenAndPlay(string file)
 		{
 			// Closing first keeps only one file open at a time.
 			if (this.isOpen)
 			{
 				this.Close();
 			}
-			this.Open(e);
+			this.Open(file);
 			this.Play(false);
 		}
 
@@ -125,11 +125,11 @@ namespace MediaPlayback
 		public string ReadStatus()
 		{
 			// The status reply is cut to fit this 128-character buffer.
-			int e = 128;
-			StringBuilder i = new StringBuilder(e);
-			// The reply is written into i. The numeric return code is not read.
-			MediaPlayer.SendMciString((string)MediaPlayer.LookupString(460), i, e, IntPtr.Zero);
-			return i.ToString();
+			int length = 128;
+			StringBuilder buffer = new StringBuilder(length);
+			// The reply is written into buffer. The numeric return code is not read.
+			MediaPlayer.SendMciString(MediaPlayer.LookupString(460), buffer, length, IntPtr.Zero);
+			return buffer.ToString();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -139,10 +139,10 @@ namespace MediaPlayback
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void SetBalance(int e)
+		public void SetBalance(int value)
 		{
-			MediaPlayer.SendMciString((string)MediaPlayer.ConcatStrings(MediaPlayer.LookupString(506), e.ToString()), null, 0, IntPtr.Zero);
-			this.balance = e;
+			MediaPlayer.SendMciString(MediaPlayer.ConcatStrings(MediaPlayer.LookupString(506), value.ToString()), null, 0, IntPtr.Zero);
+			this.balance = value;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -152,10 +152,10 @@ namespace MediaPlayback
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void SetTreble(int e)
+		public void SetTreble(int value)
 		{
-			MediaPlayer.SendMciString(Strings.LookupTable.Get(578) + e.ToString(), null, 0, IntPtr.Zero);
-			this.treble = e;
+			MediaPlayer.SendMciString(Strings.LookupTable.Get(578) + value.ToString(), null, 0, IntPtr.Zero);
+			this.treble = value;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -176,25 +176,25 @@ namespace MediaPlayback
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static object LookupString(int e)
+		internal static string LookupString(int offset)
 		{
-			return Strings.LookupTable.Get(e);
+			return Strings.LookupTable.Get(offset);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static object ConcatStrings(object e, object i)
+		internal static string ConcatStrings(string first, string second)
 		{
-			return string.Concat((string)e, (string)i);
+			return string.Concat(first, second);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static bool AreEqual(object e, object i)
+		internal static bool AreEqual(string first, string second)
 		{
-			return (string)e == (string)i;
+			return first == second;
 		}
 
 		[DllImport("winmm.dll", EntryPoint = "mciSendString")]
-		private static extern long SendMciString(string p0, StringBuilder p1, int p2, IntPtr p3);
+		private static extern long SendMciString(string command, StringBuilder returnValue, int returnLength, IntPtr hwndCallback);
 
 		private bool isOpen;
 

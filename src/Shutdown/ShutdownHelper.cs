@@ -39,13 +39,13 @@ namespace Shutdown
         [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "GetCurrentProcess", ExactSpelling = true)]
         internal static extern IntPtr GetCurrentProcess();
         [System.Runtime.InteropServices.DllImport("advapi32.dll", EntryPoint = "OpenProcessToken", ExactSpelling = true, SetLastError = true)]
-        internal static extern bool OpenProcessToken(IntPtr p0, int p1, ref IntPtr p2);
+        internal static extern bool OpenProcessToken(IntPtr processHandle, int desiredAccess, ref IntPtr tokenHandle);
         [System.Runtime.InteropServices.DllImport("advapi32.dll", EntryPoint = "LookupPrivilegeValue", SetLastError = true)]
-        internal static extern bool LookupPrivilegeValue(string p0, string p1, ref long p2);
+        internal static extern bool LookupPrivilegeValue(string systemName, string name, ref long luid);
         [System.Runtime.InteropServices.DllImport("advapi32.dll", EntryPoint = "AdjustTokenPrivileges", ExactSpelling = true, SetLastError = true)]
-        internal static extern bool AdjustTokenPrivileges(IntPtr p0, bool p1, ref TokenPrivileges p2, Int32 p3, IntPtr p4, IntPtr p5);
+        internal static extern bool AdjustTokenPrivileges(IntPtr tokenHandle, bool disableAllPrivileges, ref TokenPrivileges newState, Int32 bufferLength, IntPtr previousState, IntPtr returnLength);
         [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "CloseHandle", ExactSpelling = true, SetLastError = true)]
-        internal static extern bool CloseHandle(IntPtr p0);
+        internal static extern bool CloseHandle(IntPtr handle);
         /// <summary>
         /// Pack = 1 places the LUID directly after the count with no padding, matching the native
         /// layout.
@@ -58,6 +58,6 @@ namespace Shutdown
             public int Attributes;
         }
         [System.Runtime.InteropServices.DllImport("advapi32.dll", EntryPoint = "InitiateSystemShutdownEx")]
-        private static extern int InitiateSystemShutdownEx(string p0, string p1, int p2, bool p3, bool p4, int p5);
+        private static extern int InitiateSystemShutdownEx(string machineName, string message, int timeout, bool forceAppsClosed, bool rebootAfterShutdown, int reason);
     }
 }

@@ -6,11 +6,11 @@ namespace Bot.Tasks
 		/// Label, position and task are stored exactly as given; neither constructor nor setters
 		/// check for null.
 		/// </summary>
-		public TaskAssignment(string e,ReBot.Position i,ReBot.Task m)
+		public TaskAssignment(string label,ReBot.Position location,ReBot.Task task)
 		{
-			label = e;
-			location = i;
-			currentTask = m;
+			this.label = label;
+			this.location = location;
+			currentTask = task;
 		}
 		private string label;
 		private ReBot.Position location;
@@ -19,25 +19,25 @@ namespace Bot.Tasks
 		{
 			return label;
 		}
-		public void SetLabel(string e)
+		public void SetLabel(string label)
 		{
-			label = e;
+			this.label = label;
 		}
 		public ReBot.Position GetLocation()
 		{
 			return location;
 		}
-		public void SetLocation(ReBot.Position e)
+		public void SetLocation(ReBot.Position location)
 		{
-			location = e;
+			this.location = location;
 		}
 		public ReBot.Task GetCurrentTask()
 		{
 			return currentTask;
 		}
-		public void SetCurrentTask(ReBot.Task e)
+		public void SetCurrentTask(ReBot.Task task)
 		{
-			currentTask = e;
+			currentTask = task;
 		}
 	}
 }
