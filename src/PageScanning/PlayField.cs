@@ -51,11 +51,11 @@ namespace PageScanning
         /// Passing true means manual mode: the options panel shows and the task list locks, so the
         /// two are never usable together.
         /// </summary>
-        void RefreshTaskPanel(bool e)
+        void RefreshTaskPanel(bool manual)
         {
-            optionsPanel.Visible = e;
-            taskComboBox.Enabled = !e;
-            if (e)
+            optionsPanel.Visible = manual;
+            taskComboBox.Enabled = !manual;
+            if (manual)
             {
                 UpdateTaskName();
                 InitializeHotkeys();
@@ -67,7 +67,7 @@ namespace PageScanning
         }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        ComboBox CreateTaskComboBox(string e)
+        ComboBox CreateTaskComboBox(string name)
         {
             ComboBox comboBox = new ComboBox();
 
@@ -81,7 +81,7 @@ namespace PageScanning
             comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             comboBox.Dock = DockStyle.Bottom;
             comboBox.Margin = new Padding(0);
-            comboBox.Name = e;
+            comboBox.Name = name;
             comboBox.Size = new Size(77, 21);
    
             comboBox.KeyPress += OnTaskComboKeyPress;
@@ -90,15 +90,15 @@ namespace PageScanning
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        string ParseControlName(Control e)
+        string ParseControlName(Control control)
         {
-            if (e.Name.Equals("checkBox"))
-                return e.Name;
+            if (control.Name.Equals("checkBox"))
+                return control.Name;
             // "row_5" gives "5" and "a_b_c" gives "b"; a name without an underscore falls back to
             // "0".
-            string[] Index = e.Name.Split('_');
-            if (Index.Length > 1 && Index[1] != null)
-                return Index[1];
+            string[] parts = control.Name.Split('_');
+            if (parts.Length > 1 && parts[1] != null)
+                return parts[1];
             return "0";
         }
 
