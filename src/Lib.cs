@@ -8,7 +8,7 @@ internal static class Lib
 	/// <summary>
 	/// The message with its parts filled in.
 	/// </summary>
-	public static string w(string text, params string[] args)
+	public static string Format(string text, params string[] args)
 	{
 		return string.Format(text, args);
 	}

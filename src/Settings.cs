@@ -17,7 +17,7 @@ internal class Settings
 	/// Writes key=value under [section], replacing the old value and adding the section when it is
 	/// missing.
 	/// </summary>
-	public void ws(string section, string key, string value)
+	public void WriteValue(string section, string key, string value)
 	{
 		List<string> lines = File.Exists(this.path) ? new List<string>(File.ReadAllLines(this.path)) : new List<string>();
 		int index = lines.FindIndex(line => line.Trim() == "[" + section + "]");

@@ -356,7 +356,7 @@ namespace PageScanning
     }
     internal static void WriteSetting(object settings, object section, object key, object value)
     {
-        ((Settings)settings).ws((string)section, (string)key, (string)value);
+        ((Settings)settings).WriteValue((string)section, (string)key, (string)value);
     }
     /// <summary>
     /// An unknown name does not throw; it yields a color that is not a known color and has zero
@@ -393,7 +393,7 @@ namespace PageScanning
     {
         return ((System.Windows.Forms.Control)control).Tag;
     }
-    internal static object GetSessionValue()
+    internal static object GetMediaPlayer()
     {
         return MediaControl.MediaPlayer.Instance();
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -225,10 +224,7 @@ namespace PageScanning
 					this.PauseAndNotify();
 					return;
 				}
-				string[] ids = this.IdListBox.Text.Split(new char[]
-				{
-					','
-				});
+				string[] ids = this.IdListBox.Text.Split(',');
 				foreach (string id in ids)
 				{
 					if (id == "")
@@ -260,11 +256,7 @@ namespace PageScanning
 						this.ScheduleRandomCycle(1, 1);
 						if (clicked)
 						{
-							this.AddLog(Lib.w(LookupTable.Get(41334), new string[]
-							{
-								this.entries[index].Id.ToString(),
-								this.entries[index].Name
-							}));
+							this.AddLog(Lib.Format(LookupTable.Get(41334), this.entries[index].Id.ToString(), this.entries[index].Name));
 						}
 						// Progress is capped at 100: at 95 the step is 5, and only 5 points are
 						// deducted.
@@ -291,12 +283,11 @@ namespace PageScanning
 						try
 						{
 							HtmlElement link = null;
-							IEnumerator enumerator = this.pageDocument.GetElementsByTagName(LookupTable.Get(33226)).GetEnumerator();
-							while (enumerator.MoveNext())
+							foreach (HtmlElement element in this.pageDocument.GetElementsByTagName(LookupTable.Get(33226)))
 							{
-								if (((HtmlElement)enumerator.Current).OuterHtml.IndexOf(LookupTable.Get(41248)) != -1)
+								if (element.OuterHtml.IndexOf(LookupTable.Get(41248)) != -1)
 								{
-									link = (HtmlElement)enumerator.Current;
+									link = element;
 									break;
 								}
 							}
@@ -370,7 +361,7 @@ namespace PageScanning
 				}
 				if (filter == "")
 				{
-					this.AddLog(Lib.w(LookupTable.Get(41456)));
+					this.AddLog(Lib.Format(LookupTable.Get(41456)));
 					this.PauseAndNotify();
 					return;
 				}
@@ -386,10 +377,7 @@ namespace PageScanning
 						// rows are not tried.
 						if (this.SkipCheck.Checked && !row.InnerText.Contains(LookupTable.Get(41486)))
 						{
-							this.AddLog(Lib.w(LookupTable.Get(41524), new string[]
-							{
-								filter
-							}));
+							this.AddLog(Lib.Format(LookupTable.Get(41524), filter));
 							this.PauseAndNotify();
 							return;
 						}
@@ -400,10 +388,7 @@ namespace PageScanning
 								continue;
 							}
 							link.InvokeMember(LookupTable.Get(30138));
-							this.AddLog(Lib.w(LookupTable.Get(41596), new string[]
-							{
-								filter
-							}));
+							this.AddLog(Lib.Format(LookupTable.Get(41596), filter));
 							return;
 						}
 					}
@@ -432,7 +417,7 @@ namespace PageScanning
 				this.actionQueue.Dequeue();
 				if (this.pageDocument.Body.OuterHtml.ToLowerInvariant().Contains(LookupTable.Get(41634)))
 				{
-					this.AddLog(Lib.w(LookupTable.Get(41702)));
+					this.AddLog(Lib.Format(LookupTable.Get(41702)));
 					this.PauseAndNotify();
 					return;
 				}
@@ -489,18 +474,12 @@ namespace PageScanning
 							{
 								continue;
 							}
-							string[] parts = cells[4].OuterText.Split(new char[]
-							{
-								' '
-							});
+							string[] parts = cells[4].OuterText.Split(' ');
 							if (parts.Length == 0)
 							{
 								continue;
 							}
-							string[] dateParts = parts[0].Split(new char[]
-							{
-								'.'
-							});
+							string[] dateParts = parts[0].Split('.');
 							string suffix = "";
 							if (parts.Length == 2)
 							{
@@ -535,17 +514,11 @@ namespace PageScanning
 							candidates.Sort(SortComparers.Instance.CompareByDate);
 							candidates[0].Element.InvokeMember(LookupTable.Get(30138));
 						}
-						this.AddLog(Lib.w(LookupTable.Get(41960), new string[]
-						{
-							string.Format(LookupTable.Get(40904), target)
-						}));
+						this.AddLog(Lib.Format(LookupTable.Get(41960), string.Format(LookupTable.Get(40904), target)));
 						return;
 					}
 				}
-				this.AddLog(Lib.w(LookupTable.Get(42000), new string[]
-				{
-					string.Format(LookupTable.Get(40904), target)
-				}));
+				this.AddLog(Lib.Format(LookupTable.Get(42000), string.Format(LookupTable.Get(40904), target)));
 				this.PauseAndNotify();
 			}
 			catch (Exception ex)
