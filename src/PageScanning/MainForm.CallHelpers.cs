@@ -162,7 +162,7 @@ namespace PageScanning
     {
         return System.DateTime.ParseExact((string)text, (string)format, (System.IFormatProvider)provider);
     }
-    internal static int GetEntryCount(object list)
+    internal static int GetRecordCount(object list)
     {
         return ((System.Collections.Generic.List<ItemRecord>)list).Count;
     }
